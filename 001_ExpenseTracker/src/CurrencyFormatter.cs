@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
-using Velnetor.Properties;
+using Velnetor.Common.Properties;
 using ExpenseTracker.Properties;
 
 namespace ExpenseTracker

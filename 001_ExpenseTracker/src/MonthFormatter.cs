@@ -1,5 +1,5 @@
 using System;
-using Velnetor.Properties;
+using Velnetor.Common.Properties;
 
 namespace ExpenseTracker
 {

@@ -3,7 +3,7 @@ using System;
 namespace ExpenseTracker
 {
     /// <summary>
-    /// Plain currency rate record: the value of one unit of Code in the base currency.
+    /// Plain currency rate record: how many units of Code one unit of the base currency buys.
     /// </summary>
     public class RateEntry
     {
