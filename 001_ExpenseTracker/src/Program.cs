@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Configuration;
 using System.Windows.Forms;
 using ExpenseTracker.Properties;
 using Velnetor.Common;
@@ -25,6 +26,11 @@ namespace ExpenseTracker
         /// </summary>
         public static MainForm Start()
         {
+            // Mono saves a setting that was never assigned as blank text, which then reads back as a
+            // value: assigning each setting its own value once makes Save write them all.
+            foreach (SettingsProperty property in Settings.Default.Properties)
+                Settings.Default[property.Name] = Settings.Default[property.Name];
+
             string language = Settings.Default.DisplayLanguage;
             LanguageManager.Default.SwitchUICulture(string.IsNullOrEmpty(language) ? LanguageManager.Default.DetectCulture() : language);
 

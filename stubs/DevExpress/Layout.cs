@@ -191,6 +191,12 @@ namespace DevExpress.XtraLayout
             }
         }
 
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            PerformLayout();
+        }
+
         public void BeginInit() { }
         public void EndInit() { PerformLayout(); }
     }

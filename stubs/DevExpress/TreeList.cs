@@ -189,7 +189,8 @@ namespace DevExpress.XtraTreeList
     {
         const int Indent = 18, ButtonSize = 9, ImageSize = 16;
         readonly TreeListNodes nodes = new TreeListNodes();
-        TreeListNode focusedNode;
+        TreeListNode focusedNode, editNode;
+        TreeListColumn editColumn;
         TextBox editor;
         int nextId;
 
@@ -288,6 +289,7 @@ namespace DevExpress.XtraTreeList
 
         public void ClearNodes()
         {
+            CloseEditor(false);
             nodes.List.Clear();
             FocusedNode = null;
             Invalidate();
@@ -536,20 +538,20 @@ namespace DevExpress.XtraTreeList
             List<TreeListColumn> columns = VisibleColumns();
             if (row < 0 || columns.Count == 0)
                 return;
-            TreeListColumn column = columns[0];
+            editNode = focusedNode;
+            editColumn = columns[0];
             Rectangle bounds = RowBounds(row);
-            int left = TextLeft(focusedNode);
-            TreeListNode node = focusedNode;
-            editor = new TextBox { Text = Convert.ToString(node.GetValue(column)), Bounds = new Rectangle(left, bounds.Y, ColumnWidths(ClientSize.Width)[0] - left, bounds.Height) };
+            int left = TextLeft(editNode);
+            editor = new TextBox { Text = Convert.ToString(editNode.GetValue(editColumn)), Bounds = new Rectangle(left, bounds.Y, ColumnWidths(ClientSize.Width)[0] - left, bounds.Height) };
             editor.KeyDown += delegate(object sender, KeyEventArgs e)
             {
                 if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Escape)
                 {
                     e.SuppressKeyPress = true;
-                    CloseEditor(node, column, e.KeyCode == Keys.Enter);
+                    CloseEditor(e.KeyCode == Keys.Enter);
                 }
             };
-            editor.Leave += delegate { CloseEditor(node, column, true); };
+            editor.Leave += delegate { CloseEditor(true); };
             Controls.Add(editor);
             editor.Focus();
             editor.SelectAll();
@@ -558,12 +560,14 @@ namespace DevExpress.XtraTreeList
         }
 
         /// <summary>Closes the editor; a changed value is stored in the cell and reported by CellValueChanged.</summary>
-        void CloseEditor(TreeListNode node, TreeListColumn column, bool post)
+        void CloseEditor(bool post)
         {
             TextBox closing = editor;
             if (closing == null)
                 return;
             editor = null;
+            TreeListNode node = editNode;
+            TreeListColumn column = editColumn;
             string text = closing.Text;
             Controls.Remove(closing);
             closing.Dispose();

@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -23,17 +22,22 @@ namespace DevExpress.XtraTreeList
                 columns.Select(c => Convert.ToString(n.GetValue(c))).ToArray())).ToList();
         }
 
+        /// <summary>
+        /// Shows the rows on A4 pages drawn at 100 dpi. The pages are drawn here, not by a printer
+        /// driver, so the preview works where no printer is installed.
+        /// </summary>
         public void ShowPrintPreview()
         {
             var rows = ExportRows();
+            List<Bitmap> pages = new List<Bitmap>();
             int next = 0;
-            using (PrintDocument document = new PrintDocument())
-            using (PrintPreviewDialog dialog = new PrintPreviewDialog { Document = document })
+            do
             {
-                document.BeginPrint += delegate { next = 0; };
-                document.PrintPage += delegate(object sender, PrintPageEventArgs e)
+                Bitmap page = new Bitmap(827, 1169);
+                using (Graphics g = Graphics.FromImage(page))
                 {
-                    Rectangle area = e.MarginBounds;
+                    g.Clear(Color.White);
+                    Rectangle area = new Rectangle(100, 100, 627, 969);
                     int height = Font.Height + 4;
                     int[] widths = ColumnWidths(area.Width);
                     for (int y = area.Top; next < rows.Count && y + height <= area.Bottom; y += height, next++)
@@ -42,13 +46,23 @@ namespace DevExpress.XtraTreeList
                         {
                             int indent = c == 0 ? rows[next].Key * 20 : 0;
                             StringFormat format = new StringFormat { Alignment = c == 0 ? StringAlignment.Near : StringAlignment.Far };
-                            e.Graphics.DrawString(rows[next].Value[c], Font, Brushes.Black, new RectangleF(x + indent, y, widths[c] - indent, height), format);
+                            g.DrawString(rows[next].Value[c], Font, Brushes.Black, new RectangleF(x + indent, y, widths[c] - indent, height), format);
                         }
                     }
-                    e.HasMorePages = next < rows.Count;
-                };
-                dialog.ShowDialog(FindForm());
+                }
+                pages.Add(page);
             }
+            while (next < rows.Count);
+
+            using (Form preview = new Form { Text = "Print Preview", Size = new Size(880, 700), StartPosition = FormStartPosition.CenterParent })
+            {
+                FlowLayoutPanel panel = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoScroll = true, FlowDirection = FlowDirection.TopDown, WrapContents = false, BackColor = SystemColors.AppWorkspace };
+                foreach (Bitmap page in pages)
+                    panel.Controls.Add(new PictureBox { Image = page, Size = page.Size, Margin = new System.Windows.Forms.Padding(10) });
+                preview.Controls.Add(panel);
+                preview.ShowDialog(FindForm());
+            }
+            pages.ForEach(p => p.Dispose());
         }
 
         public void ExportToHtml(string fileName)

@@ -55,9 +55,10 @@ namespace DevExpress.Utils
         public FormatType FormatType { get; set; }
         public IFormatProvider Format { get; set; }
 
+        /// <summary>A date with no format string shows as a short date.</summary>
         public string GetDisplayText(object value)
         {
-            string format = string.IsNullOrEmpty(FormatString) ? "{0}" : "{0:" + FormatString + "}";
+            string format = !string.IsNullOrEmpty(FormatString) ? "{0:" + FormatString + "}" : value is DateTime ? "{0:d}" : "{0}";
             return string.Format(Format ?? CultureInfo.CurrentCulture, format, value);
         }
     }
