@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 using System.Reflection;
 using System.Windows.Forms;
 using Velnetor.Common;
@@ -23,6 +26,19 @@ namespace ExpenseTracker.Tests
 
         public static void Init() { }
 
+        /// <summary>
+        /// Starts the rate feed and version stand-in on a free port and sends the program's web
+        /// requests to it, as http_proxy does for the program.
+        /// </summary>
+        public static void StartWeb(string version)
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            string rates = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "rates.txt");
+            new Thread(() => WebServices.Program.Serve(listener, WebServices.Program.LoadValues(rates), version)) { IsBackground = true }.Start();
+            WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+        }
+
         /// <summary>The main window as the program's start makes it, on a fresh trial, shown.</summary>
         public static MainForm StartMain()
         {
@@ -36,7 +52,7 @@ namespace ExpenseTracker.Tests
         /// <summary>Answers the next message box with the given button.</summary>
         public static void Answer(DialogResult result)
         {
-            Timer timer = new Timer { Interval = 50 };
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += delegate
             {
                 foreach (Form form in Application.OpenForms)
