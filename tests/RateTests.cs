@@ -36,13 +36,13 @@ namespace ExpenseTracker.Tests
         {
             TestEnv.StartWeb(version);
             UpdateChecker checker = new UpdateChecker();
-            bool found = false;
+            bool found = false, completed = false;
             checker.UpdateFound += delegate { found = true; };
+            // Raised after the checker's own handler, which was attached first.
+            TestEnv.Field<WebClient>(checker, "client").DownloadStringCompleted += delegate { completed = true; };
             checker.Check();
-            WebClient client = TestEnv.Field<WebClient>(checker, "client");
-            for (DateTime end = DateTime.Now.AddSeconds(10); client.IsBusy && DateTime.Now < end; Thread.Sleep(20))
+            for (DateTime end = DateTime.Now.AddSeconds(10); !completed && DateTime.Now < end; Thread.Sleep(20))
                 Application.DoEvents();
-            Application.DoEvents();
             return found;
         }
 

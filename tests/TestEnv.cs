@@ -45,7 +45,10 @@ namespace ExpenseTracker.Tests
             File.Delete(LicenseTests.Store);
             MainForm form = Program.Start();
             form.Show();
-            Application.DoEvents();
+            form.Activate();
+            // The view fills its tree when focus enters it, which the X server reports a moment later.
+            for (int i = 0; i < 20; i++, Thread.Sleep(10))
+                Application.DoEvents();
             return form;
         }
 
@@ -66,6 +69,12 @@ namespace ExpenseTracker.Tests
                 }
             };
             timer.Start();
+        }
+
+        /// <summary>Raises a control's event as Windows Forms does, through its On... method.</summary>
+        public static void Raise(Control control, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
         }
 
         public static T Field<T>(object owner, string name)

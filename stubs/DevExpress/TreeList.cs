@@ -569,9 +569,10 @@ namespace DevExpress.XtraTreeList
             TreeListNode node = editNode;
             TreeListColumn column = editColumn;
             string text = closing.Text;
+            // Focus goes back to the tree first: removing a focused control selects the next one.
+            Focus();
             Controls.Remove(closing);
             closing.Dispose();
-            Focus();
             if (post && text != Convert.ToString(node.GetValue(column)))
             {
                 node.SetValue(column, text);

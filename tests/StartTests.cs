@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Windows.Forms;
+using DevExpress.XtraCharts;
+using DevExpress.XtraEditors;
+using Xunit;
+
+namespace ExpenseTracker.Tests
+{
+    public class StartTests
+    {
+        public StartTests() { TestEnv.Init(); }
+
+        [Fact]
+        public void StartRefusesAnExpiredTrialAndRunsAFreshOne()
+        {
+            LicenseTests.WriteStore(DateTime.Today.AddDays(-31).ToString(CultureInfo.InvariantCulture.DateTimeFormat), "", "");
+            TestEnv.Answer(DialogResult.OK);
+            Assert.Null(Program.Start());
+
+            using (MainForm form = TestEnv.StartMain())
+            {
+                Assert.Contains("30 days left", form.Text);
+                Assert.IsType<CategoryView>(form.ActiveView);
+            }
+            File.Delete(LicenseTests.Store);
+        }
+
+        [Fact]
+        public void BackupRestoresTheFileAndKeepsOnlyTheLimit()
+        {
+            string folder = Path.Combine(TestEnv.Folder, "backup");
+            string source = Path.Combine(TestEnv.Folder, "source.sdf");
+            File.WriteAllText(source, "database contents");
+
+            BackupManager.BackupFile(source, Path.Combine(folder, "one.ebf"), 0);
+            string restored = Path.Combine(folder, "restored", "Database.sdf");
+            BackupManager.RestoreFile(Path.Combine(folder, "one.ebf"), restored);
+            Assert.Equal("database contents", File.ReadAllText(restored));
+
+            BackupManager.BackupFile(source, Path.Combine(folder, "two.ebf"), 0);
+            BackupManager.BackupFile(source, BackupManager.GenerateFileName(folder), 2);
+            Assert.Equal(2, Directory.GetFiles(folder, "*.ebf").Length);
+        }
+
+        class LayoutForm : Form { }
+
+        [Fact]
+        public void LayoutBringsTheBoundsBack()
+        {
+            Rectangle bounds = new Rectangle(40, 50, 420, 310);
+            using (LayoutForm form = new LayoutForm { StartPosition = FormStartPosition.Manual })
+            {
+                new LayoutSerializer().Advise(form);
+                form.Show();
+                form.Bounds = bounds;
+                Application.DoEvents();
+                form.Close();
+            }
+            using (LayoutForm form = new LayoutForm { StartPosition = FormStartPosition.Manual })
+            {
+                new LayoutSerializer().Advise(form);
+                form.Show();
+                Assert.Equal(bounds.Size, form.Size);
+                Assert.Equal(bounds.Location, form.Location);
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void PopupAndEmptyViewHandlers()
+        {
+            using (Form form = new Form())
+            {
+                LookUpEdit lookUp = new LookUpEdit { Width = 120 };
+                form.Controls.Add(lookUp);
+                lookUp.Properties.DataSource = new List<string> { "a", "b", "c" };
+                EditHelper.FixLookUpEdit(lookUp, null);
+                Assert.Equal(3, lookUp.Properties.DropDownRows);
+                Assert.Equal(116, lookUp.Properties.PopupWidth);
+
+                MemoExEdit memo = new MemoExEdit { Width = 90 };
+                EditHelper.FixMemoExEdit(memo, null);
+                Assert.Equal(new Size(90, 0), memo.Properties.PopupStartSize);
+            }
+
+            using (ChartControl chart = new ChartControl { Size = new Size(200, 100), BackColor = Color.White, DataSource = new List<int>() })
+            using (Bitmap bitmap = new Bitmap(200, 100))
+            using (Graphics g = Graphics.FromImage(bitmap))
+            {
+                g.Clear(Color.Black);
+                DrawHelper.ChartPaint(chart, new PaintEventArgs(g, chart.ClientRectangle));
+                Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(5, 5).ToArgb());
+                Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(0, 0).ToArgb());
+            }
+        }
+    }
+}
