@@ -5,7 +5,12 @@ using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using DevExpress.XtraCharts;
+using DevExpress.Utils;
 using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+using ExpenseTracker.Properties;
 using Xunit;
 
 namespace ExpenseTracker.Tests
@@ -42,8 +47,22 @@ namespace ExpenseTracker.Tests
             Assert.Equal("database contents", File.ReadAllText(restored));
 
             BackupManager.BackupFile(source, Path.Combine(folder, "two.ebf"), 0);
-            BackupManager.BackupFile(source, BackupManager.GenerateFileName(folder), 2);
+            BackupManager.BackupFile(source, Path.Combine(folder, "three.ebf"), 2);
             Assert.Equal(2, Directory.GetFiles(folder, "*.ebf").Length);
+
+            // The main window backs the database up when it closes.
+            string onClose = Path.Combine(TestEnv.Folder, "onclose");
+            Settings.Default.BackupEnable = true;
+            Settings.Default.BackupPath = onClose;
+            try
+            {
+                TestEnv.StartMain().Close();
+                Assert.True(File.Exists(BackupManager.GenerateFileName(onClose)));
+            }
+            finally
+            {
+                Settings.Default.BackupEnable = false;
+            }
         }
 
         class LayoutForm : Form { }
@@ -95,7 +114,30 @@ namespace ExpenseTracker.Tests
                 DrawHelper.ChartPaint(chart, new PaintEventArgs(g, chart.ClientRectangle));
                 Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(5, 5).ToArgb());
                 Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(0, 0).ToArgb());
+                Assert.True(Drawn(bitmap, Color.White));
             }
+
+            using (GridControl grid = new GridControl())
+            using (Bitmap bitmap = new Bitmap(200, 100))
+            using (Graphics g = Graphics.FromImage(bitmap))
+            {
+                GridView view = new GridView { GridControl = grid };
+                grid.MainView = view;
+                grid.DataSource = new List<RateEntry>();
+                g.Clear(Color.White);
+                DrawHelper.GridViewDraw(view, new CustomDrawEventArgs(g, new Rectangle(0, 0, 200, 100), new AppearanceObject { Font = grid.Font }));
+                Assert.True(Drawn(bitmap, Color.White));
+            }
+        }
+
+        // Whether anything but the background colour was drawn.
+        static bool Drawn(Bitmap bitmap, Color background)
+        {
+            for (int x = 0; x < bitmap.Width; x++)
+                for (int y = 0; y < bitmap.Height; y++)
+                    if (bitmap.GetPixel(x, y).ToArgb() != background.ToArgb() && bitmap.GetPixel(x, y).ToArgb() != Color.Black.ToArgb())
+                        return true;
+            return false;
         }
     }
 }

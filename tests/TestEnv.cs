@@ -43,6 +43,10 @@ namespace ExpenseTracker.Tests
         public static MainForm StartMain()
         {
             File.Delete(LicenseTests.Store);
+            // The program has one main window; an earlier one's update check may still be under way.
+            WebClient client = Field<WebClient>(UpdateChecker.Default, "client");
+            for (DateTime end = DateTime.Now.AddSeconds(10); client.IsBusy && DateTime.Now < end; Thread.Sleep(10))
+                Application.DoEvents();
             MainForm form = Program.Start();
             form.Show();
             form.Activate();

@@ -10,6 +10,7 @@ namespace ExpenseTracker
 		{
 			InitializeComponent();
 			this.gridColumnCurrency.DisplayFormat.Format = CurrencyFormatter.Default;
+			this.gridView.CustomDrawEmptyForeground += new DevExpress.XtraGrid.Views.Base.CustomDrawEventHandler(DrawHelper.GridViewDraw);
 		}
 
 		/// <summary>
