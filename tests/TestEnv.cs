@@ -49,10 +49,7 @@ namespace ExpenseTracker.Tests
                 Application.DoEvents();
             MainForm form = Program.Start();
             form.Show();
-            form.Activate();
-            // The view fills its tree when focus enters it, which the X server reports a moment later.
-            for (int i = 0; i < 20; i++, Thread.Sleep(10))
-                Application.DoEvents();
+            Application.DoEvents();
             return form;
         }
 

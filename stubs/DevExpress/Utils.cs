@@ -63,23 +63,17 @@ namespace DevExpress.Utils
         }
     }
 
-    /// <summary>The images of a collection as a designer stores them; an empty text gives none.</summary>
+    /// <summary>The images of a collection as a designer stores them; the program's strip is added in code, so it holds none.</summary>
     [TypeConverter(typeof(ImageCollectionStreamer.Converter))]
     public class ImageCollectionStreamer
     {
-        internal readonly List<Image> Images = new List<Image>();
-
         class Converter : TypeConverter
         {
             public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType) { return sourceType == typeof(string); }
 
             public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
             {
-                ImageCollectionStreamer streamer = new ImageCollectionStreamer();
-                string text = (string)value;
-                if (text.Length > 0)
-                    streamer.Images.Add(Image.FromStream(new System.IO.MemoryStream(Convert.FromBase64String(text))));
-                return streamer;
+                return new ImageCollectionStreamer();
             }
         }
     }
@@ -91,16 +85,7 @@ namespace DevExpress.Utils
 
         public List<Image> Images { get; private set; }
 
-        public ImageCollectionStreamer ImageStream
-        {
-            get { return null; }
-            set
-            {
-                if (value != null)
-                    foreach (Image strip in value.Images)
-                        AddImageStrip(strip);
-            }
-        }
+        public ImageCollectionStreamer ImageStream { get; set; }
 
         /// <summary>Cuts a horizontal strip into square images as high as the strip.</summary>
         public void AddImageStrip(Image strip)
