@@ -65,26 +65,19 @@ namespace ExpenseTracker.Tests
             }
         }
 
-        class LayoutForm : Form { }
-
         [Fact]
-        public void LayoutBringsTheBoundsBack()
+        public void MainWindowComesBackWhereItWasLeft()
         {
-            Rectangle bounds = new Rectangle(40, 50, 420, 310);
-            using (LayoutForm form = new LayoutForm { StartPosition = FormStartPosition.Manual })
+            Rectangle bounds = new Rectangle(40, 30, 700, 500);
+            using (MainForm form = TestEnv.StartMain())
             {
-                new LayoutSerializer().Advise(form);
-                form.Show();
                 form.Bounds = bounds;
                 Application.DoEvents();
                 form.Close();
             }
-            using (LayoutForm form = new LayoutForm { StartPosition = FormStartPosition.Manual })
+            using (MainForm form = TestEnv.StartMain())
             {
-                new LayoutSerializer().Advise(form);
-                form.Show();
-                Assert.Equal(bounds.Size, form.Size);
-                Assert.Equal(bounds.Location, form.Location);
+                Assert.Equal(bounds, form.Bounds);
                 form.Close();
             }
         }

@@ -32,7 +32,6 @@ namespace ExpenseTracker
             if (string.IsNullOrEmpty(License.LicenseKey))
                 Text = string.Format(LocalizationManager.LoadString("TrialTitle"), Text, License.DaysLeft);
             Size = new Size(800, 600);
-            StartPosition = FormStartPosition.CenterScreen;
 
             addButton = AddButton("Add", Resources.Add, delegate { ActiveView.AddItem(); });
             editButton = AddButton("Edit", Resources.Edit, delegate { ActiveView.EditItem(); });
