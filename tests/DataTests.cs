@@ -31,6 +31,12 @@ namespace ExpenseTracker.Tests
             Assert.Null(TransactionAdapter.Query(spent));
             Assert.Null(TransactionAdapter.Query(transfer));
             Assert.Equal(0m, AccountAdapter.Query(bank).Balance);
+
+            DatabaseContext context = new DatabaseContext();
+            bool released = false;
+            ((System.ComponentModel.Component)context.Connection).Disposed += delegate { released = true; };
+            context.Dispose();
+            Assert.True(released);
         }
 
         [Fact]
@@ -93,6 +99,10 @@ namespace ExpenseTracker.Tests
             Assert.Equal(25m, history[0].Expense);
             Assert.Equal(70m, history[0].Income);
             Assert.Equal(0m, history[1].Expense);
+
+            Add(account, -1m, new DateTime(2990, 1, 5));
+            Add(account, -2m, new DateTime(2990, 2, 5));
+            Assert.Equal(new[] { new DateTime(2990, 2, 1), new DateTime(2990, 1, 1) }, HistoryAdapter.Query(2).Select(h => h.Date));
         }
 
         [Fact]

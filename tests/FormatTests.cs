@@ -59,8 +59,9 @@ namespace ExpenseTracker.Tests
             Assert.Equal("Value" + Environment.NewLine + "more", file.GetString("Strings", "Name"));
             Assert.Equal("first", file.GetString("Other", "0"));
             Assert.Null(file.GetString("Missing", "Name"));
-            Assert.Throws<FormatException>(() => new LocalizationFile("[Strings]\na = b = c\n"));
-            Assert.Throws<ArgumentNullException>(() => new LocalizationFile("a = b\n[Strings]\nc = d\n"));
+            Assert.Equal("b = c", new LocalizationFile("[Strings]\na = b = c\n").GetString("Strings", "a"));
+            Assert.Throws<FormatException>(() => new LocalizationFile("[Strings]\na b\n"));
+            Assert.Equal("d", new LocalizationFile("a = b\n[Strings]\nc = d\n").GetString("Strings", "c"));
         }
 
         [Fact]
@@ -74,6 +75,8 @@ namespace ExpenseTracker.Tests
                 Assert.Equal("New Category", LocalizationManager.LoadString("NewCategory"));
                 Assert.Equal(new[] { "All", "Used", "Unused" }, LocalizationManager.LoadArray("CategoryModes"));
                 Assert.Equal(12, LocalizationManager.LoadArray("MonthNames").Length);
+                Thread.CurrentThread.CurrentUICulture = new CultureInfo("ko-KR");
+                Assert.Equal("English", LanguageManager.Default.DetectCulture());
             }
             finally
             {

@@ -132,10 +132,11 @@ namespace ExpenseTracker
             using (var context = new DatabaseContext())
             {
 
-                // One entry per calendar month that has transactions; months with none produce no
-                // entry.
+                // One entry per calendar month that has transactions, the most recent months first;
+                // months with none produce no entry.
                 var query = (from t in context.Transactions
                              group t by new { t.Date.Year, t.Date.Month } into g
+                             orderby g.Key.Year descending, g.Key.Month descending
                              select new HistoryEntry
                              {
                                  // Each group is keyed to the first day of its month, e.g. 17

@@ -15,8 +15,8 @@ namespace ExpenseTracker
 
         protected override void Dispose(bool disposing)
         {
-            // Only decrements; the base Dispose is never called from here.
             SessionCount--;
+            base.Dispose(disposing);
         }
 
         public static void WaitClose()

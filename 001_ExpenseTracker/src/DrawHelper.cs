@@ -23,7 +23,8 @@ namespace ExpenseTracker
                 // Shrinks the rectangle by the border thickness on every side, so the repaint
                 // covers the plot but leaves the border visible.
                 bounds.Inflate(-chart.BorderOptions.Thickness, -chart.BorderOptions.Thickness);
-                e.Graphics.FillRectangle(new SolidBrush(chart.BackColor), bounds);
+                using (SolidBrush brush = new SolidBrush(chart.BackColor))
+                    e.Graphics.FillRectangle(brush, bounds);
                 StringFormat format = new StringFormat() { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center };
                 e.Graphics.DrawString(LocalizationManager.LoadString("EmptyView"), chart.Font, SystemBrushes.ControlDark, new RectangleF(bounds.X, bounds.Y, bounds.Width, bounds.Height), format);
             }

@@ -31,11 +31,11 @@ namespace ExpenseTracker {
 			return culture.EnglishName;
 		}
 		/// <summary>
-		/// Matches the native or English display name, not the culture code; returns null when
-		/// nothing matches.
+		/// Matches the native or English display name of a supported culture, not the culture code;
+		/// returns null when nothing matches.
 		/// </summary>
 		public CultureInfo GetCulture(string language) {
-			foreach (CultureInfo culture in CultureInfo.GetCultures(CultureTypes.AllCultures)) {
+			foreach (CultureInfo culture in cultures) {
 				if (culture.NativeName == language || culture.EnglishName == language) return culture;
 			}
 			return null;

@@ -43,14 +43,14 @@ internal class LocalizationFile
                 // first line of each section.
                 if (line[0] == '[' && line[line.Length-1] == ']') {
                     if (currentSection.Count > 0) {
-                        // Lines that come before the first header are added under a null section
-                        // name, and that key makes the dictionary throw.
                         resources[fileName] = ParseSection(currentSection);
                         currentSection.Clear();
                     }
                     fileName = line.Trim('[', ']');
                 }
-                currentSection.Add(line);
+                // Lines that come before the first header belong to no section and are skipped.
+                if (fileName != null)
+                    currentSection.Add(line);
             }
             
             if (currentSection.Count > 0 && fileName != null) {
@@ -62,9 +62,9 @@ internal class LocalizationFile
     private StringDictionary ParseSection(StringCollection lines) {
         StringDictionary dictionary = new StringDictionary();
         for (int i = 1; i < lines.Count; i++) {
-            // A value that contains '=' produces more than two parts and makes the whole file fail
-            // with a FormatException.
-            string[] parts = lines[i].Split('=');
+            // The name ends at the first '=', so a value may contain '='; a line without one makes
+            // the whole file fail with a FormatException.
+            string[] parts = lines[i].Split(new char[] { '=' }, 2);
             if (parts.Length == 2) {
                 string name = parts[0].Trim();
                 string value = parts[1].Trim();

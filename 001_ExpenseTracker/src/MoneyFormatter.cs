@@ -69,7 +69,7 @@ namespace ExpenseTracker
             NumberFormatInfo nfi = Thread.CurrentThread.CurrentCulture.NumberFormat;
             foreach (CultureInfo c in cs)
             {
-                RegionInfo ri = new RegionInfo(c.LCID);
+                RegionInfo ri = new RegionInfo(c.Name);
                 string code = FixCurrencyCode(ri.ISOCurrencySymbol);
                 if (!cultures.ContainsKey(code))
                 {

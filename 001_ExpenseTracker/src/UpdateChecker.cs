@@ -44,10 +44,10 @@ namespace ExpenseTracker
                 Regex regex = new Regex(@"^(\d+.\d+)");
                 // e.Result throws when the download failed, which the catch below swallows.
                 GroupCollection groups = regex.Match(e.Result).Groups;
-                // Versions are compared as strings, so "1.10" sorts below "1.9"; the event fires
-                // only when a handler is attached.
+                // Versions are compared part by part, so "1.10" is newer than "1.9"; the event
+                // fires only when a handler is attached.
                 if (groups.Count == 2
-                    && groups[1].Value.CompareTo(Application.ProductVersion) > 0
+                    && new Version(groups[1].Value).CompareTo(new Version(Application.ProductVersion)) > 0
                     && UpdateFound != null)
                 {
                     UpdateFound();
