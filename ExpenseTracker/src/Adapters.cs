@@ -73,9 +73,9 @@ namespace ExpenseTracker
                 {
                     // Single throws if no rate row or more than one row has this code, so each
                     // code must already exist exactly once.
-                    var query = context.Rates.Single(r => r.Code == pair.Key);
-                    query.Date = DateTime.Today;
-                    query.Value = pair.Value;
+                    var row = context.Rates.Single(r => r.Code == pair.Key);
+                    row.Date = DateTime.Today;
+                    row.Value = pair.Value;
                 }
                 // All rates are saved in one submit, so a failure leaves none of them changed.
                 context.SubmitChanges();
@@ -86,9 +86,9 @@ namespace ExpenseTracker
         {
             using (var context = new DatabaseContext())
             {
-                var query = context.Rates.Single(r => r.Code == code);
-                query.Date = DateTime.Today;
-                query.Value = value;
+                var row = context.Rates.Single(r => r.Code == code);
+                row.Date = DateTime.Today;
+                row.Value = value;
                 context.SubmitChanges();
             }
         }
@@ -116,9 +116,9 @@ namespace ExpenseTracker
             using (var context = new DatabaseContext())
             {
                 // Returns null instead of throwing when the code is unknown.
-                var query = context.Rates.SingleOrDefault(r => r.Code == code);
-                rate = query == null ? null : new RateEntry 
-                { Code = query.Code, Date = query.Date, Value = query.Value };
+                var row = context.Rates.SingleOrDefault(r => r.Code == code);
+                rate = row == null ? null : new RateEntry 
+                { Code = row.Code, Date = row.Date, Value = row.Value };
             }
             return rate;
         }

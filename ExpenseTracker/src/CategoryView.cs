@@ -97,11 +97,11 @@ namespace ExpenseTracker
             this.treeList.BeginUnboundLoad();
 
             var types = LocalizationManager.LoadArray("CategoryTypes");
-            var finalTypes = new[] { CategoryType.Income, CategoryType.Expense };
+            var rootTypes = new[] { CategoryType.Income, CategoryType.Expense };
 
             var categories = CategoryAdapter.Query();
 
-            foreach (var type in finalTypes)
+            foreach (var type in rootTypes)
             {
                 // A root's ID cell holds the CategoryType rather than a category id; AddNode reads
                 // it back from RootNode to learn the type. The image index equals the node level

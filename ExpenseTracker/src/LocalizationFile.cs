@@ -33,7 +33,7 @@ internal class LocalizationFile
         using (StringReader reader = new StringReader(fileContents)) {
             StringCollection currentSection = new StringCollection();
             string line;
-            string fileName = null;
+            string sectionName = null;
             while ((line = reader.ReadLine()) != null) {
                 line = line.Trim(' ', '\t');
                 if (line.Length == 0 || line[0] == ';') {
@@ -43,18 +43,18 @@ internal class LocalizationFile
                 // first line of each section.
                 if (line[0] == '[' && line[line.Length-1] == ']') {
                     if (currentSection.Count > 0) {
-                        resources[fileName] = ParseSection(currentSection);
+                        resources[sectionName] = ParseSection(currentSection);
                         currentSection.Clear();
                     }
-                    fileName = line.Trim('[', ']');
+                    sectionName = line.Trim('[', ']');
                 }
                 // Lines that come before the first header belong to no section and are skipped.
-                if (fileName != null)
+                if (sectionName != null)
                     currentSection.Add(line);
             }
             
-            if (currentSection.Count > 0 && fileName != null) {
-                resources[fileName] = ParseSection(currentSection);
+            if (currentSection.Count > 0 && sectionName != null) {
+                resources[sectionName] = ParseSection(currentSection);
             }
         }
     }

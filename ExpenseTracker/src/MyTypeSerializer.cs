@@ -24,36 +24,36 @@ namespace ExpenseTracker
         public override CodeTypeDeclaration Serialize(IDesignerSerializationManager manager, object root, ICollection members)
         {
             TypeCodeDomSerializer baseSerializer = (TypeCodeDomSerializer)manager.GetSerializer(typeof(LocalizableForm).BaseType, typeof(TypeCodeDomSerializer));
-            CodeTypeDeclaration statements = baseSerializer.Serialize(manager, root, members);
+            CodeTypeDeclaration declaration = baseSerializer.Serialize(manager, root, members);
 
             // Only the InitializeComponent method is inspected; all other members pass through
             // unchanged.
-            foreach (CodeTypeMember member in statements.Members)
+            foreach (CodeTypeMember member in declaration.Members)
             {
                 if (member.Name == "InitializeComponent" && member is CodeMemberMethod)
                 {
                     CodeMemberMethod method = (CodeMemberMethod)member;
                     foreach (CodeObject codeObject in method.Statements)
                     {
-                        CodeVariableDeclarationStatement varialbeDeclar = codeObject as CodeVariableDeclarationStatement;
+                        CodeVariableDeclarationStatement variableDeclaration = codeObject as CodeVariableDeclarationStatement;
                         // Rewrites only the "resources" declaration, e.g. into
                         // "LocalizationManager resources =
                         // this.GetResourceManager(typeof(MainForm))", and stops at the first
                         // match.
-                        if (varialbeDeclar != null && varialbeDeclar.Name == "resources")
+                        if (variableDeclaration != null && variableDeclaration.Name == "resources")
                         {
                             // The current type's name comes from the manager's service, so typeof
                             // points at the class being designed.
                             CodeTypeDeclaration typeDecl = (CodeTypeDeclaration)manager.GetService(typeof(CodeTypeDeclaration));
                             CodeExpression control = new CodeTypeOfExpression(typeDecl.Name);
-                            varialbeDeclar.Type = new CodeTypeReference(typeof(LocalizationManager));
-                            varialbeDeclar.InitExpression = new CodeMethodInvokeExpression(new CodeThisReferenceExpression(), "GetResourceManager", control);
+                            variableDeclaration.Type = new CodeTypeReference(typeof(LocalizationManager));
+                            variableDeclaration.InitExpression = new CodeMethodInvokeExpression(new CodeThisReferenceExpression(), "GetResourceManager", control);
                             break;
                         }
                     }
                 }
             }
-            return statements;
+            return declaration;
         }
     }
 }

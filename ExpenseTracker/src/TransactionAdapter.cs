@@ -47,15 +47,15 @@ namespace ExpenseTracker
         {
             using (DatabaseContext context = new DatabaseContext())
             {
-                var q = context.Transactions.Where(t => transactionId.Contains(t.TransactionId) || transactionId.Contains(t.Parent.TransactionId));
+                var rows = context.Transactions.Where(t => transactionId.Contains(t.TransactionId) || transactionId.Contains(t.Parent.TransactionId));
                 // Parent ids are read before any delete is queued, while the parent rows still
                 // exist. Rows with no parent add null, which matches no TransactionId.
-                int?[] id = q.Select(t => t.ParentId).ToArray();
-                var q2 = context.Transactions.Where(t => id.Contains(t.TransactionId));
-                context.Transactions.DeleteAllOnSubmit(q);
+                int?[] parentIds = rows.Select(t => t.ParentId).ToArray();
+                var parents = context.Transactions.Where(t => parentIds.Contains(t.TransactionId));
+                context.Transactions.DeleteAllOnSubmit(rows);
                 // Both sets are submitted in one SubmitChanges, so the deletes commit or fail
                 // together.
-                context.Transactions.DeleteAllOnSubmit(q2);
+                context.Transactions.DeleteAllOnSubmit(parents);
                 context.SubmitChanges();
             }
         }
