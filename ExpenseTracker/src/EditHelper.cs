@@ -24,7 +24,7 @@ namespace ExpenseTracker
         public static void FixMemoExEdit(object sender, CancelEventArgs e)
         {
             MemoExEdit edit = sender as MemoExEdit;
-            RepositoryItemBlobBaseEdit properties = (RepositoryItemBlobBaseEdit)edit.Properties;
+            RepositoryItemBlobBaseEdit properties = edit.Properties;
 
             // Height zero with the editor's width makes the memo popup open as wide as the field.
             properties.PopupStartSize = new System.Drawing.Size(edit.Width, 0);

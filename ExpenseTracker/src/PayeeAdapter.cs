@@ -1,6 +1,3 @@
-using System.Data.Linq.Mapping;
-using System.Linq.Expressions;
-
 namespace ExpenseTracker
 {
     using System;

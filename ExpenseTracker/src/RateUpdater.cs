@@ -47,8 +47,7 @@ namespace ExpenseTracker
                         {
                             // Parses with the invariant culture, since the feed uses '.' whatever
                             // the user's locale.
-                            decimal r = decimal.Parse(line.Substring(ix), CultureInfo.InvariantCulture);
-                            rates[code] = r;
+                            rates[code] = decimal.Parse(line.Substring(ix), CultureInfo.InvariantCulture);
                         }
                     }
                 }
