@@ -29,7 +29,7 @@ namespace ExpenseTracker
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            LocalizationManager res_man = GetResourceManager(typeof(CategoryView));
+            LocalizationManager resources = GetResourceManager(typeof(CategoryView));
             this.treeList = new DevExpress.XtraTreeList.TreeList();
             this.treeListColumnName = new DevExpress.XtraTreeList.Columns.TreeListColumn();
             this.treeListColumnID = new DevExpress.XtraTreeList.Columns.TreeListColumn();
@@ -68,7 +68,7 @@ namespace ExpenseTracker
             // 
             // treeList
             // 
-            res_man.ApplyResources(this.treeList, "treeList");
+            resources.ApplyResources(this.treeList, "treeList");
             this.treeList.Columns.AddRange(new DevExpress.XtraTreeList.Columns.TreeListColumn[] {
             this.treeListColumnName,
             this.treeListColumnID,
@@ -96,21 +96,21 @@ namespace ExpenseTracker
             // 
             // treeListColumnName
             // 
-            res_man.ApplyResources(this.treeListColumnName, "treeListColumnName");
+            resources.ApplyResources(this.treeListColumnName, "treeListColumnName");
             this.treeListColumnName.FieldName = "Name";
             this.treeListColumnName.Name = "treeListColumnName";
             this.treeListColumnName.UnboundType = DevExpress.XtraTreeList.Data.UnboundColumnType.String;
             // 
             // treeListColumnID
             // 
-            res_man.ApplyResources(this.treeListColumnID, "treeListColumnID");
+            resources.ApplyResources(this.treeListColumnID, "treeListColumnID");
             this.treeListColumnID.FieldName = "ID";
             this.treeListColumnID.Name = "treeListColumnID";
             this.treeListColumnID.UnboundType = DevExpress.XtraTreeList.Data.UnboundColumnType.Integer;
             // 
             // treeListColumnCount
             // 
-            res_man.ApplyResources(this.treeListColumnCount, "treeListColumnCount");
+            resources.ApplyResources(this.treeListColumnCount, "treeListColumnCount");
             this.treeListColumnCount.FieldName = "Count";
             this.treeListColumnCount.Name = "treeListColumnCount";
             this.treeListColumnCount.UnboundType = DevExpress.XtraTreeList.Data.UnboundColumnType.Integer;
@@ -131,23 +131,23 @@ namespace ExpenseTracker
             // 
             // barDockControlTop
             // 
-            res_man.ApplyResources(this.barDockControlTop, "barDockControlTop");
+            resources.ApplyResources(this.barDockControlTop, "barDockControlTop");
             // 
             // barDockControlBottom
             // 
-            res_man.ApplyResources(this.barDockControlBottom, "barDockControlBottom");
+            resources.ApplyResources(this.barDockControlBottom, "barDockControlBottom");
             // 
             // barDockControlLeft
             // 
-            res_man.ApplyResources(this.barDockControlLeft, "barDockControlLeft");
+            resources.ApplyResources(this.barDockControlLeft, "barDockControlLeft");
             // 
             // barDockControlRight
             // 
-            res_man.ApplyResources(this.barDockControlRight, "barDockControlRight");
+            resources.ApplyResources(this.barDockControlRight, "barDockControlRight");
             // 
             // barButtonItemAdd
             // 
-            res_man.ApplyResources(this.barButtonItemAdd, "barButtonItemAdd");
+            resources.ApplyResources(this.barButtonItemAdd, "barButtonItemAdd");
             this.barButtonItemAdd.Glyph = global::ExpenseTracker.Properties.Resources.Add;
             this.barButtonItemAdd.Id = 3;
             this.barButtonItemAdd.ItemShortcut = new DevExpress.XtraBars.BarShortcut(System.Windows.Forms.Keys.Insert);
@@ -156,7 +156,7 @@ namespace ExpenseTracker
             // 
             // barButtonItemEdit
             // 
-            res_man.ApplyResources(this.barButtonItemEdit, "barButtonItemEdit");
+            resources.ApplyResources(this.barButtonItemEdit, "barButtonItemEdit");
             this.barButtonItemEdit.Glyph = global::ExpenseTracker.Properties.Resources.Edit;
             this.barButtonItemEdit.Id = 6;
             this.barButtonItemEdit.ItemShortcut = new DevExpress.XtraBars.BarShortcut(System.Windows.Forms.Keys.F2);
@@ -165,7 +165,7 @@ namespace ExpenseTracker
             // 
             // barButtonItemDelete
             // 
-            res_man.ApplyResources(this.barButtonItemDelete, "barButtonItemDelete");
+            resources.ApplyResources(this.barButtonItemDelete, "barButtonItemDelete");
             this.barButtonItemDelete.Glyph = global::ExpenseTracker.Properties.Resources.Delete;
             this.barButtonItemDelete.Id = 1;
             this.barButtonItemDelete.ItemShortcut = new DevExpress.XtraBars.BarShortcut(System.Windows.Forms.Keys.Delete);
@@ -174,7 +174,7 @@ namespace ExpenseTracker
             // 
             // imageCollection
             // 
-            this.imageCollection.ImageStream = ((DevExpress.Utils.ImageCollectionStreamer)(res_man.GetObject("imageCollection.ImageStream")));
+            this.imageCollection.ImageStream = ((DevExpress.Utils.ImageCollectionStreamer)(resources.GetObject("imageCollection.ImageStream")));
             // 
             // popupMenu
             // 
@@ -192,16 +192,16 @@ namespace ExpenseTracker
             this.layoutControl.Controls.Add(this.treeList);
             this.layoutControl.Controls.Add(this.labelCaption);
             this.layoutControl.Cursor = System.Windows.Forms.Cursors.Default;
-            res_man.ApplyResources(this.layoutControl, "layoutControl");
+            resources.ApplyResources(this.layoutControl, "layoutControl");
             this.layoutControl.Name = "layoutControl";
             this.layoutControl.Root = this.layoutControlGroup;
             // 
             // comboBoxDisplay
             // 
-            res_man.ApplyResources(this.comboBoxDisplay, "comboBoxDisplay");
+            resources.ApplyResources(this.comboBoxDisplay, "comboBoxDisplay");
             this.comboBoxDisplay.Name = "comboBoxDisplay";
             this.comboBoxDisplay.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
-            new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(res_man.GetObject("comboBoxDisplay.Properties.Buttons"))))});
+            new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject("comboBoxDisplay.Properties.Buttons"))))});
             this.comboBoxDisplay.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
             this.comboBoxDisplay.StyleController = this.layoutControl;
             this.comboBoxDisplay.SelectedIndexChanged += new System.EventHandler(this.comboBoxFilter_SelectedIndexChanged);
@@ -212,13 +212,13 @@ namespace ExpenseTracker
             this.labelCaption.Appearance.Options.UseFont = true;
             this.labelCaption.Appearance.Options.UseTextOptions = true;
             this.labelCaption.Appearance.TextOptions.VAlignment = DevExpress.Utils.VertAlignment.Center;
-            res_man.ApplyResources(this.labelCaption, "labelCaption");
+            resources.ApplyResources(this.labelCaption, "labelCaption");
             this.labelCaption.Name = "labelCaption";
             this.labelCaption.StyleController = this.layoutControl;
             // 
             // layoutControlGroup
             // 
-            res_man.ApplyResources(this.layoutControlGroup, "layoutControlGroup");
+            resources.ApplyResources(this.layoutControlGroup, "layoutControlGroup");
             this.layoutControlGroup.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] {
             this.layoutControlItemCategories,
             this.layoutControlItemDisplay,
@@ -234,7 +234,7 @@ namespace ExpenseTracker
             // layoutControlItemCategories
             // 
             this.layoutControlItemCategories.Control = this.treeList;
-            res_man.ApplyResources(this.layoutControlItemCategories, "layoutControlItemCategories");
+            resources.ApplyResources(this.layoutControlItemCategories, "layoutControlItemCategories");
             this.layoutControlItemCategories.Location = new System.Drawing.Point(0, 35);
             this.layoutControlItemCategories.MinSize = new System.Drawing.Size(1, 56);
             this.layoutControlItemCategories.Name = "layoutControlItemCategories";
@@ -252,7 +252,7 @@ namespace ExpenseTracker
             this.layoutControlItemDisplay.AppearanceItemCaption.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
             this.layoutControlItemDisplay.Control = this.comboBoxDisplay;
             this.layoutControlItemDisplay.ControlAlignment = System.Drawing.ContentAlignment.MiddleLeft;
-            res_man.ApplyResources(this.layoutControlItemDisplay, "layoutControlItemDisplay");
+            resources.ApplyResources(this.layoutControlItemDisplay, "layoutControlItemDisplay");
             this.layoutControlItemDisplay.FillControlToClientArea = false;
             this.layoutControlItemDisplay.Location = new System.Drawing.Point(478, 0);
             this.layoutControlItemDisplay.MaxSize = new System.Drawing.Size(220, 35);
@@ -267,7 +267,7 @@ namespace ExpenseTracker
             // 
             // emptySpaceItem
             // 
-            res_man.ApplyResources(this.emptySpaceItem, "emptySpaceItem");
+            resources.ApplyResources(this.emptySpaceItem, "emptySpaceItem");
             this.emptySpaceItem.Location = new System.Drawing.Point(150, 0);
             this.emptySpaceItem.Name = "emptySpaceItem";
             this.emptySpaceItem.Size = new System.Drawing.Size(328, 35);
@@ -277,7 +277,7 @@ namespace ExpenseTracker
             // 
             this.layoutControlItemCaption.Control = this.labelCaption;
             this.layoutControlItemCaption.ControlAlignment = System.Drawing.ContentAlignment.MiddleLeft;
-            res_man.ApplyResources(this.layoutControlItemCaption, "layoutControlItemCaption");
+            resources.ApplyResources(this.layoutControlItemCaption, "layoutControlItemCaption");
             this.layoutControlItemCaption.Location = new System.Drawing.Point(0, 0);
             this.layoutControlItemCaption.MaxSize = new System.Drawing.Size(150, 35);
             this.layoutControlItemCaption.MinSize = new System.Drawing.Size(150, 35);
@@ -292,7 +292,7 @@ namespace ExpenseTracker
             // 
             // CategoryView
             // 
-            res_man.ApplyResources(this, "$this");
+            resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.layoutControl);
             this.Controls.Add(this.barDockControlLeft);

@@ -37,7 +37,7 @@ namespace ExpenseTracker
 		/// </summary>
 		private void InitializeComponent()
 		{
-			LocalizationManager resourceManager = base.GetResourceManager(typeof(RateForm));			
+			LocalizationManager resources = base.GetResourceManager(typeof(RateForm));			
 			this.layoutControl			= new DevExpress.XtraLayout.LayoutControl();
 			this.comboBoxEditRatio				= new DevExpress.XtraEditors.ComboBoxEdit();			
 			this.calcEditRate					= new DevExpress.XtraEditors.CalcEdit();
@@ -86,38 +86,38 @@ namespace ExpenseTracker
 			this.layoutControl.Controls.Add(this.simpleButtonDownload);
 			this.layoutControl.Controls.Add(this.simpleButtonClose);
 			this.layoutControl.Controls.Add(this.gridControl);
-			resourceManager.ApplyResources(this.layoutControl, "layoutControl");			
+			resources.ApplyResources(this.layoutControl, "layoutControl");			
 			this.layoutControl.Name = "layoutControl";
 			this.layoutControl.Root = this.layoutControlGroup;
 			// 
 			// comboBoxEditRatio
 			// 
-			resourceManager.ApplyResources(this.comboBoxEditRatio, "comboBoxEditRatio");			
+			resources.ApplyResources(this.comboBoxEditRatio, "comboBoxEditRatio");			
 			this.comboBoxEditRatio.Name = "comboBoxEditRatio";
-			this.comboBoxEditRatio.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton((DevExpress.XtraEditors.Controls.ButtonPredefines)resourceManager.GetObject("comboBoxEditRatio.Properties.Buttons"))});
+			this.comboBoxEditRatio.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton((DevExpress.XtraEditors.Controls.ButtonPredefines)resources.GetObject("comboBoxEditRatio.Properties.Buttons"))});
 			this.comboBoxEditRatio.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;			
 			this.comboBoxEditRatio.StyleController = this.layoutControl;
 			this.comboBoxEditRatio.SelectedIndexChanged += new System.EventHandler(this.comboBoxEditRatio_SelectedIndexChanged);
 			// 
 			// calcEditRate
 			// 
-			resourceManager.ApplyResources(this.calcEditRate, "calcEditRate");		
+			resources.ApplyResources(this.calcEditRate, "calcEditRate");		
 			this.calcEditRate.Name = "calcEditRate";
-			this.calcEditRate.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton((DevExpress.XtraEditors.Controls.ButtonPredefines)resourceManager.GetObject("calcEditRate.Properties.Buttons"))});
-			this.calcEditRate.Properties.Mask.EditMask = resourceManager.GetString("calcEditRate.Properties.Mask.EditMask");			
-			this.calcEditRate.Properties.Mask.UseMaskAsDisplayFormat = ((bool)(resourceManager.GetObject("calcEditRate.Properties.Mask.UseMaskAsDisplayFormat")));			
+			this.calcEditRate.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton((DevExpress.XtraEditors.Controls.ButtonPredefines)resources.GetObject("calcEditRate.Properties.Buttons"))});
+			this.calcEditRate.Properties.Mask.EditMask = resources.GetString("calcEditRate.Properties.Mask.EditMask");			
+			this.calcEditRate.Properties.Mask.UseMaskAsDisplayFormat = ((bool)(resources.GetObject("calcEditRate.Properties.Mask.UseMaskAsDisplayFormat")));			
 			this.calcEditRate.StyleController = this.layoutControl;
 			// 
 			// simpleButtonUpdate
 			// 
-			resourceManager.ApplyResources(this.simpleButtonUpdate, "simpleButtonUpdate");			
+			resources.ApplyResources(this.simpleButtonUpdate, "simpleButtonUpdate");			
 			this.simpleButtonUpdate.Name = "simpleButtonUpdate";
 			this.simpleButtonUpdate.StyleController = this.layoutControl;
 			this.simpleButtonUpdate.Click += new System.EventHandler(this.simpleButtonUpdate_Click);
 			// 
 			// simpleButtonDownload
 			// 
-			resourceManager.ApplyResources(this.simpleButtonDownload, "simpleButtonDownload");
+			resources.ApplyResources(this.simpleButtonDownload, "simpleButtonDownload");
 			this.simpleButtonDownload.Name = "simpleButtonDownload";			
 			this.simpleButtonDownload.StyleController = this.layoutControl;
 			this.simpleButtonDownload.Click += new System.EventHandler(this.simpleButtonDownload_Click);
@@ -125,13 +125,13 @@ namespace ExpenseTracker
 			// simpleButtonClose
 			// 
 			this.simpleButtonClose.DialogResult = DialogResult.Cancel;
-			resourceManager.ApplyResources(this.simpleButtonClose, "simpleButtonClose");
+			resources.ApplyResources(this.simpleButtonClose, "simpleButtonClose");
 			this.simpleButtonClose.Name = "simpleButtonClose";			
 			this.simpleButtonClose.StyleController = this.layoutControl;			
 			// 
 			// gridControl
 			// 
-			resourceManager.ApplyResources(this.gridControl, "gridControl");			
+			resources.ApplyResources(this.gridControl, "gridControl");			
 			this.gridControl.MainView = this.gridView;			
 			this.gridControl.Name = "gridControl";
 			this.gridControl.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] { this.gridView });
@@ -149,7 +149,7 @@ namespace ExpenseTracker
 			// 
 			// gridColumnCurrency
 			// 
-			resourceManager.ApplyResources(this.gridColumnCurrency, "gridColumnCurrency");
+			resources.ApplyResources(this.gridColumnCurrency, "gridColumnCurrency");
 			this.gridColumnCurrency.FieldName = "Code";			
 			this.gridColumnCurrency.Name = "gridColumnCurrency";
 			this.gridColumnCurrency.OptionsColumn.AllowEdit = false;
@@ -159,7 +159,7 @@ namespace ExpenseTracker
 			// 
 			// gridColumnDate
 			// 
-			resourceManager.ApplyResources(this.gridColumnDate, "gridColumnDate");
+			resources.ApplyResources(this.gridColumnDate, "gridColumnDate");
 			this.gridColumnDate.FieldName = "Date";			
 			this.gridColumnDate.Name = "gridColumnDate";
 			this.gridColumnDate.OptionsColumn.AllowEdit = false;
@@ -171,7 +171,7 @@ namespace ExpenseTracker
 			// 
 			this.gridColumnRate.AppearanceHeader.Options.UseTextOptions = true;
 			this.gridColumnRate.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
-			resourceManager.ApplyResources(this.gridColumnRate, "gridColumnRate");
+			resources.ApplyResources(this.gridColumnRate, "gridColumnRate");
 			this.gridColumnRate.DisplayFormat.FormatString = "n4";
 			this.gridColumnRate.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
 			this.gridColumnRate.FieldName = "Value";
@@ -183,7 +183,7 @@ namespace ExpenseTracker
 			// 
 			// layoutControlGroup
 			// 
-			resourceManager.ApplyResources(this.layoutControlGroup, "layoutControlGroup");
+			resources.ApplyResources(this.layoutControlGroup, "layoutControlGroup");
 			this.layoutControlGroup.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] {
 							this.layoutControlItemGrid, this.layoutControlItemRate, this.layoutControlItemUpdate, this.layoutControlItemRatio, this.layoutControlItemDownload, this.layoutControlItemClose});
 			this.layoutControlGroup.Location = new System.Drawing.Point(0, 0);
@@ -195,7 +195,7 @@ namespace ExpenseTracker
 			// layoutControlItemGrid
 			// 
 			this.layoutControlItemGrid.Control = this.gridControl;
-			resourceManager.ApplyResources(this.layoutControlItemGrid, "layoutControlItemGrid");
+			resources.ApplyResources(this.layoutControlItemGrid, "layoutControlItemGrid");
 			this.layoutControlItemGrid.Location = new System.Drawing.Point(0, 0);
 			this.layoutControlItemGrid.MinSize = new System.Drawing.Size(111, 56);
 			this.layoutControlItemGrid.Name = "layoutControlItemGrid";
@@ -210,7 +210,7 @@ namespace ExpenseTracker
 			// 
 			this.layoutControlItemRate.Control = this.calcEditRate;
 			this.layoutControlItemRate.ControlAlignment = System.Drawing.ContentAlignment.MiddleLeft;
-			resourceManager.ApplyResources(this.layoutControlItemRate, "layoutControlItemRate");
+			resources.ApplyResources(this.layoutControlItemRate, "layoutControlItemRate");
 			this.layoutControlItemRate.Location = new System.Drawing.Point(0, 236);
 			this.layoutControlItemRate.MaxSize = new System.Drawing.Size(0, 35);
 			this.layoutControlItemRate.MinSize = new System.Drawing.Size(126, 35);
@@ -225,7 +225,7 @@ namespace ExpenseTracker
 			// layoutControlItemUpdate
 			// 
 			this.layoutControlItemUpdate.Control = this.simpleButtonUpdate;
-			resourceManager.ApplyResources(this.layoutControlItemUpdate, "layoutControlItemUpdate");
+			resources.ApplyResources(this.layoutControlItemUpdate, "layoutControlItemUpdate");
 			this.layoutControlItemUpdate.Location = new System.Drawing.Point(252, 236);
 			this.layoutControlItemUpdate.MaxSize = new System.Drawing.Size(80, 35);
 			this.layoutControlItemUpdate.MinSize = new System.Drawing.Size(80, 35);
@@ -241,7 +241,7 @@ namespace ExpenseTracker
 			// 
 			this.layoutControlItemRatio.Control = this.comboBoxEditRatio;
 			this.layoutControlItemRatio.ControlAlignment = System.Drawing.ContentAlignment.MiddleLeft;
-			resourceManager.ApplyResources(this.layoutControlItemRatio, "layoutControlItemRatio");
+			resources.ApplyResources(this.layoutControlItemRatio, "layoutControlItemRatio");
 			this.layoutControlItemRatio.Location = new System.Drawing.Point(142, 236);
 			this.layoutControlItemRatio.MaxSize = new System.Drawing.Size(0, 35);
 			this.layoutControlItemRatio.MinSize = new System.Drawing.Size(61, 35);
@@ -257,7 +257,7 @@ namespace ExpenseTracker
 			// layoutControlItemDownload
 			// 
 			this.layoutControlItemDownload.Control = this.simpleButtonDownload;
-			resourceManager.ApplyResources(this.layoutControlItemDownload, "layoutControlItemDownload");
+			resources.ApplyResources(this.layoutControlItemDownload, "layoutControlItemDownload");
 			this.layoutControlItemDownload.Location = new System.Drawing.Point(332, 236);
 			this.layoutControlItemDownload.MaxSize = new System.Drawing.Size(80, 35);
 			this.layoutControlItemDownload.MinSize = new System.Drawing.Size(80, 35);
@@ -272,7 +272,7 @@ namespace ExpenseTracker
 			// layoutControlItemClose
 			// 
 			this.layoutControlItemClose.Control = this.simpleButtonClose;
-			resourceManager.ApplyResources(this.layoutControlItemClose, "layoutControlItemClose");
+			resources.ApplyResources(this.layoutControlItemClose, "layoutControlItemClose");
 			this.layoutControlItemClose.Location = new System.Drawing.Point(412, 236);
 			this.layoutControlItemClose.MaxSize = new System.Drawing.Size(80, 35);
 			this.layoutControlItemClose.MinSize = new System.Drawing.Size(80, 35);
@@ -286,7 +286,7 @@ namespace ExpenseTracker
 			// 
 			// RateForm
 			// 
-			resourceManager.ApplyResources(this, "$this");
+			resources.ApplyResources(this, "$this");
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;			
 			this.CancelButton = this.simpleButtonClose;
 			this.Controls.Add(this.layoutControl);
