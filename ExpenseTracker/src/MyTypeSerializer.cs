@@ -45,9 +45,8 @@ namespace ExpenseTracker
                             // The current type's name comes from the manager's service, so typeof
                             // points at the class being designed.
                             CodeTypeDeclaration typeDecl = (CodeTypeDeclaration)manager.GetService(typeof(CodeTypeDeclaration));
-                            CodeExpression control = new CodeTypeOfExpression(typeDecl.Name);
                             variableDeclaration.Type = new CodeTypeReference(typeof(LocalizationManager));
-                            variableDeclaration.InitExpression = new CodeMethodInvokeExpression(new CodeThisReferenceExpression(), "GetResourceManager", control);
+                            variableDeclaration.InitExpression = new CodeMethodInvokeExpression(new CodeThisReferenceExpression(), "GetResourceManager", new CodeTypeOfExpression(typeDecl.Name));
                             break;
                         }
                     }
